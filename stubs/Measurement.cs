@@ -13,7 +13,7 @@ namespace torneTec.ModelDesk.Host
     public class Measurement : IMeasurement
     {
         /// <summary>
-        /// The signals in the order they were added, with their value stores.
+        /// The signals of the measurement, with their value stores.
         /// </summary>
         private Dictionary<ISignal, ValueStoreClass> valueStores = new Dictionary<ISignal, ValueStoreClass>();
 
