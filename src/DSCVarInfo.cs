@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace torneTec.ModelDesk.PlotManager.DSVarAccess
@@ -313,7 +314,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
             bool result = false;
 
             // Variables are compared by their unique name only
-            if (this.uniqueName.CompareTo(variableInfo.UniqueName) == 0)
+            if (this.uniqueName != null && this.uniqueName.CompareTo(variableInfo.UniqueName) == 0)
             {
                 result = true;
             }
@@ -624,6 +625,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
             if (workStream != null)
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
+                binaryFormatter.Binder = new PersistedTypesBinder();
                 try
                 {
                     // Load private variables
@@ -684,11 +686,37 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                     binaryFormatter.Serialize(workStream, this.modeDependentVariableInfo);
                     binaryFormatter.Serialize(workStream, this.variableValueCalculator);
                     binaryFormatter.Serialize(workStream, this.samplingRate);
-                    binaryFormatter.Serialize(workStream, this.variablePath);
+                    // An info loaded from the older format has no path and is saved in that format.
+                    if (this.variablePath != null)
+                    {
+                        binaryFormatter.Serialize(workStream, this.variablePath);
+                    }
                 }
                 catch (System.Exception)
                 {
+                    // The stream holds no whole record, which the caller has to know.
+                    throw;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Lets Load create no types but those that Save writes; any other type in the stream
+        /// stops the load.
+        /// </summary>
+        private sealed class PersistedTypesBinder : SerializationBinder
+        {
+            private static readonly Type[] persistedTypes = { typeof(string), typeof(byte), typeof(double),
+                typeof(DsCModeDependentVariableInfo), typeof(DsCVariableValueCalculator) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = persistedTypes.FirstOrDefault(persistedType => persistedType.FullName == typeName);
+                if (type == null)
+                {
+                    throw new SerializationException("Type not allowed in a saved variable info: " + typeName);
+                }
+                return type;
             }
         }
 

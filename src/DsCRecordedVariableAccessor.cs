@@ -206,17 +206,19 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                         // This cast throws InvalidCastException if the time axis value is not an
                         // object array.
                         object[] objectArray = (object[])timeAxis.Value;
-                        // If any element is not a boxed double, the helper returns a partly filled
-                        // array and not null, so the loop still runs. A null source gives null,
-                        // and reading the length of null throws.
+                        // The helper gives null for a null source or an element that does not
+                        // convert to a double; the time axis is then left as it is.
                         double[] doubleArray = this.CopyObjectArrayToDoubleArray(objectArray);
-                        for (int i = 0; i < doubleArray.Length; i++)
+                        if (doubleArray != null)
                         {
-                            doubleArray[i] += shiftValue;
-                        }
+                            for (int i = 0; i < doubleArray.Length; i++)
+                            {
+                                doubleArray[i] += shiftValue;
+                            }
 
-                        objectArray = this.CopyDoubleArrayToObjectArray(doubleArray);
-                        timeAxis.Value = objectArray;
+                            objectArray = this.CopyDoubleArrayToObjectArray(doubleArray);
+                            timeAxis.Value = objectArray;
+                        }
                     }
                 }
             }
@@ -238,12 +240,13 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                     doubleArray = new double[objectArray.Length];
                     for (int i = 0; i < objectArray.Length; i++)
                     {
-                        doubleArray[i] = (double)objectArray[i];
+                        doubleArray[i] = Convert.ToDouble(objectArray[i]);
                     }
                 }
             }
             catch (Exception)
             {
+                doubleArray = null;
             }
             return doubleArray;
         }

@@ -18,9 +18,11 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
             string description, string variableName, double samplingPeriod) : base(rtPath, signalPath, unit,
             baseTypeSize, description, variableName, samplingPeriod)
         {
-            // If the variable name is not found in the path, IndexOf returns -1 and Substring
-            // throws ArgumentOutOfRangeException. A name found at position 0 also throws.
-            this.fileName = signalPath.Substring(0, signalPath.IndexOf(variableName) - 1);
+            // The variable name ends the path, so its last occurrence is taken: the file name may
+            // contain the variable name too. If the variable name is not found in the path,
+            // LastIndexOf returns -1 and Substring throws ArgumentOutOfRangeException. A name found
+            // only at position 0 also throws.
+            this.fileName = signalPath.Substring(0, signalPath.LastIndexOf(variableName) - 1);
         }
 
         public DsCRecordedVariableInfo(IVaVariableInfo variableInfo) : base(variableInfo)
@@ -28,7 +30,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
             // The file name is taken from the name variant selected by flag 0x10, with the same
             // prefix rule and the same exceptions as the constructor above.
             var temp = variableInfo.GetVariableName(0x10);
-            this.fileName = temp.Substring(0, temp.IndexOf(variableInfo.VariableName) - 1);
+            this.fileName = temp.Substring(0, temp.LastIndexOf(variableInfo.VariableName) - 1);
         }
 
         /// <summary>

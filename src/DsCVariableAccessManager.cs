@@ -50,8 +50,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         private IMessageWrapperExt messageWrapper;
 
         /// <summary>
-        /// Guards add and iteration of the accessor list. The lookup in the factory method happens
-        /// outside this lock.
+        /// Guards lookup, add and iteration of the accessor list.
         /// </summary>
         private object variableAccessorsLock = new object();
 
@@ -183,21 +182,21 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         {
             DsCVariableAccessor dsVariableAccessor = null;
 
-            if (!this.variableAccessors.Contains(variableInfo, out dsVariableAccessor))
+            lock (this.variableAccessorsLock)
             {
-                if (signal != null && signal.ContainsRecordedData)
+                if (!this.variableAccessors.Contains(variableInfo, out dsVariableAccessor))
                 {
-                    dsVariableAccessor = new DsCRecordedVariableAccessor(new DsCRecordedVariableInfo(variableInfo), this.measurementManager);
-                }
-                else
-                {
-                    // If variableInfo is not a DsCVariableInfo, the "as" cast gives null and the
-                    // accessor is created without variable info.
-                    dsVariableAccessor = new DsCVariableAccessor(variableInfo as DsCVariableInfo, this.measurementManager);
-                }
+                    if (signal != null && signal.ContainsRecordedData)
+                    {
+                        dsVariableAccessor = new DsCRecordedVariableAccessor(new DsCRecordedVariableInfo(variableInfo), this.measurementManager);
+                    }
+                    else
+                    {
+                        // If variableInfo is not a DsCVariableInfo, the "as" cast gives null and the
+                        // accessor is created without variable info.
+                        dsVariableAccessor = new DsCVariableAccessor(variableInfo as DsCVariableInfo, this.measurementManager);
+                    }
 
-                lock (this.variableAccessorsLock)
-                {
                     this.variableAccessors.Add(dsVariableAccessor);
                 }
             }
@@ -328,7 +327,8 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         {
             DsCVariableAccessor variableAccessor = null;
 
-            IVaVariableInfo repairedVariableInfo = this.measurementManager.RepairVariableInfo(variableInfo);
+            IVaVariableInfo repairedVariableInfo = (this.measurementManager != null) ?
+                this.measurementManager.RepairVariableInfo(variableInfo) : null;
 
             this.messageWrapper.LogfileWriteLine("DsCVariableAccessManager:GetVariableAccessor");
 
@@ -449,7 +449,11 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                 if (this.measurementManager != null)
                 {
                     IMeasurement measurement = this.measurementManager.GetMeasurementByID(pair.Key);
-                    return this.GetVariableInfo(measurement.FindSignal(pair.Value, SignalType.NoSignal));
+                    ISignal signal = (measurement != null) ? measurement.FindSignal(pair.Value, SignalType.NoSignal) : null;
+                    if (signal != null)
+                    {
+                        return this.GetVariableInfo(signal);
+                    }
                 }
             }
 

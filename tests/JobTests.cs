@@ -48,6 +48,10 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
             DsCRecordedVariableInfo variableInfo = Assert.IsType<DsCRecordedVariableInfo>(accessor.VariableInfo);
             Assert.Equal("Run (2)/Speed", variableInfo.VariableName);
             Assert.Equal("Job2.mf4", variableInfo.FileName);
+
+            // A recording named after the signal.
+            Host speedHost = new Host("Speed");
+            Assert.Equal("Speed.mf4", ((IVaRecordedVariableInfo)speedHost.Open(speedHost.RecordedSpeed).VariableInfo).FileName);
         }
 
         [Fact]
@@ -95,7 +99,9 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
             dataObject.SetData(ClipboardDataFormats.VariableDescription, new List<KeyValuePair<Guid, string>>
             {
                 new KeyValuePair<Guid, string>(host.Online.ID, "Job5.Vehicle.Speed"),
-                new KeyValuePair<Guid, string>(host.Online.ID, "Job5.Engine.Torque")
+                new KeyValuePair<Guid, string>(host.Online.ID, "Job5.Engine.Torque"),
+                new KeyValuePair<Guid, string>(host.Online.ID, "Job5.Removed"),
+                new KeyValuePair<Guid, string>(Guid.NewGuid(), "Job5.Vehicle.Speed")
             });
 
             IVaVariableDataObject variableDataObject = host.Manager.GetVariableDataObject(dataObject);
@@ -127,6 +133,9 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
             Assert.Equal("km/h", loaded.ConvertedInfo.Unit);
             Assert.Equal(saved.SamplingPeriod, loaded.SamplingPeriod);
             Assert.Equal(saved.VariablePath, loaded.VariablePath);
+
+            // A signal without description can't be saved whole, and the caller is told.
+            Assert.Throws<ArgumentNullException>(() => ((IPersistStream)host.Manager.GetVariableInfo(host.Torque)).Save(new PersistStream(), 1));
         }
 
         [Fact]
@@ -163,6 +172,14 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
 
             ((IVaRecordedVariableAccessor)accessor).XAxisOffset = 0.5;
             Assert.Equal(new object[] { 0.5, 1.5, 2.5 }, timeAxis.Value);
+
+            // Timestamps stored as floats, and a time axis without values.
+            timeAxis.Value = new object[] { 1f, 2f };
+            ((IVaRecordedVariableAccessor)accessor).XAxisOffset = 1.5;
+            Assert.Equal(new object[] { 2.0, 3.0 }, timeAxis.Value);
+            timeAxis.Value = null;
+            ((IVaRecordedVariableAccessor)accessor).XAxisOffset = 0.0;
+            Assert.Null(timeAxis.Value);
         }
 
         [Fact]

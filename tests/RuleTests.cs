@@ -82,6 +82,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
             Assert.Equal("km/h", variableInfo.ConvertedInfo.Unit);
             Assert.Equal(0.01, variableInfo.SamplingPeriod);
             Assert.Null(variableInfo.VariablePath);
+            variableInfo.Save(new PersistStream(), 1);
         }
 
         [Fact]
