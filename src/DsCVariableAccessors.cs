@@ -136,8 +136,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
             {
                 for (int i = 0; i < this.m_variableAccessors.Count; i++)
                 {
-                    if (this.m_variableAccessors[i].VariableInfo.UniqueName != null &&
-                        this.m_variableAccessors[i].VariableInfo.UniqueName.CompareTo((string)Index) == 0)
+                    if (string.Compare(this.m_variableAccessors[i].VariableInfo.UniqueName, (string)Index) == 0)
                     {
                         return this.m_variableAccessors[i];
                     }
