@@ -30,7 +30,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         #region Private variables
 
         // Define all informations to be stored as private variables.
-        private double samplingRate;
+        private double samplingPeriod;   // The variables sampling period
         private string uniqueName;   // The variables unique name (name from a name space)
         private string description;   // The variables description
         private string variableName;   // The variables name
@@ -67,7 +67,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
             this.baseTypeSize = baseTypeSize;
             this.description = description;
             this.variableName = variableName;
-            this.samplingRate = samplingPeriod;
+            this.samplingPeriod = samplingPeriod;
             this.minimumSamplingPeriod = samplingPeriod;
             this.variablePath = rtPath;
             this.modeDependentVariableInfo = new DsCModeDependentVariableInfo(unit);
@@ -86,7 +86,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                 this.baseTypeSize = (byte)(variableInfo.NumberOfBits / 8);
                 this.description = variableInfo.VariableDescription;
                 this.variableName = variableInfo.VariableName;
-                this.samplingRate = variableInfo.SamplingPeriod;
+                this.samplingPeriod = variableInfo.SamplingPeriod;
                 this.minimumSamplingPeriod = variableInfo.MinimumSamplingPeriod;
                 this.variablePath = variableInfo.VariablePath;
                 this.modeDependentVariableInfo = variableInfo.ConvertedInfo;
@@ -106,7 +106,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                 this.baseTypeSize = (byte)(variableInfo.NumberOfBits / 8);
                 this.description = variableInfo.VariableDescription;
                 this.variableName = variableName;
-                this.samplingRate = variableInfo.SamplingPeriod;
+                this.samplingPeriod = variableInfo.SamplingPeriod;
                 this.minimumSamplingPeriod = variableInfo.MinimumSamplingPeriod;
                 this.variablePath = rtPath;
                 this.modeDependentVariableInfo = variableInfo.ConvertedInfo;
@@ -367,7 +367,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         {
             get
             {
-                return samplingRate;
+                return samplingPeriod;
             }
         }
 
@@ -635,7 +635,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                     this.variableName = (string)binaryFormatter.Deserialize(workStream);
                     this.modeDependentVariableInfo = (DsCModeDependentVariableInfo)binaryFormatter.Deserialize(workStream);
                     this.variableValueCalculator = (DsCVariableValueCalculator)binaryFormatter.Deserialize(workStream);
-                    this.samplingRate = (double)binaryFormatter.Deserialize(workStream);
+                    this.samplingPeriod = (double)binaryFormatter.Deserialize(workStream);
                 }
                 catch (Exception)
                 {
@@ -685,7 +685,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                     binaryFormatter.Serialize(workStream, this.variableName);
                     binaryFormatter.Serialize(workStream, this.modeDependentVariableInfo);
                     binaryFormatter.Serialize(workStream, this.variableValueCalculator);
-                    binaryFormatter.Serialize(workStream, this.samplingRate);
+                    binaryFormatter.Serialize(workStream, this.samplingPeriod);
                     // An info loaded from the older format has no path and is saved in that format.
                     if (this.variablePath != null)
                     {

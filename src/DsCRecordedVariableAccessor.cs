@@ -197,10 +197,10 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         {
             if (this.VariableSourceValue != null)
             {
-                ValueStoreClass vs = this.VariableSourceValue.CurrentValue as ValueStoreClass;
-                if ((vs != null) && (vs.TimeAxis != null))
+                ValueStoreClass valueStore = this.VariableSourceValue.CurrentValue as ValueStoreClass;
+                if ((valueStore != null) && (valueStore.TimeAxis != null))
                 {
-                    ValueStoreClass timeAxis = vs.TimeAxis as ValueStoreClass;
+                    ValueStoreClass timeAxis = valueStore.TimeAxis as ValueStoreClass;
                     if (timeAxis != null)
                     {
                         // This cast throws InvalidCastException if the time axis value is not an

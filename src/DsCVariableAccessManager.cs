@@ -392,11 +392,11 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                 System.Windows.Forms.DataObject dataObjectClipboard = dataObject as System.Windows.Forms.DataObject;
                 if (dataObjectClipboard != null)
                 {
-                    List<KeyValuePair<Guid, string>> variablesMeasurementIDpluSignalPath =
+                    List<KeyValuePair<Guid, string>> variablesMeasurementIDplusSignalPath =
                         dataObjectClipboard.GetData(ClipboardDataFormats.VariableDescription) as List<KeyValuePair<Guid, string>>;
-                    if (variablesMeasurementIDpluSignalPath != null)
+                    if (variablesMeasurementIDplusSignalPath != null)
                     {
-                        foreach (KeyValuePair<Guid, string> item in variablesMeasurementIDpluSignalPath)
+                        foreach (KeyValuePair<Guid, string> item in variablesMeasurementIDplusSignalPath)
                         {
                             IVaVariableInfo variableInfo = GetVariableInfo(item);
                             if (variableInfo != null)

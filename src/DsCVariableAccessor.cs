@@ -11,7 +11,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
     public class DsCVariableAccessor : IVaVariableAccessorEvents, IVaVariableAccessor
     {
         /// <summary>
-        /// Caches value of the VarInfo property.
+        /// Caches value of the VariableInfo property.
         /// </summary>
         private DsCVariableInfo variableInfo;
 
