@@ -231,7 +231,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
             {
                 // Extract all variable names
                 variableName = this.UniqueName;
-                string[] names = variableName.Split(Convert.ToChar("."));
+                string[] names = variableName.Split('.');
 
 
                 switch (request)
@@ -781,7 +781,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
 
         public IVaVariableInfo Item(int index)
         {
-            return this.variableInfos.Count() > index ? this.variableInfos[index] : null;
+            return this.variableInfos.Count > index ? this.variableInfos[index] : null;
         }
 
         public void Remove(int index)

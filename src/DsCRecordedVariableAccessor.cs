@@ -216,8 +216,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                                 doubleArray[i] += shiftValue;
                             }
 
-                            objectArray = this.CopyDoubleArrayToObjectArray(doubleArray);
-                            timeAxis.Value = objectArray;
+                            timeAxis.Value = this.CopyDoubleArrayToObjectArray(doubleArray);
                         }
                     }
                 }
@@ -267,7 +266,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
                     objectArray = new object[doubleArray.Length];
                     for (int i = 0; i < doubleArray.Length; i++)
                     {
-                        objectArray[i] = (object)doubleArray[i];
+                        objectArray[i] = doubleArray[i];
                     }
                 }
             }

@@ -27,10 +27,10 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
 
         public DsCRecordedVariableInfo(IVaVariableInfo variableInfo) : base(variableInfo)
         {
-            // The file name is taken from the name variant selected by flag 0x10, with the same
-            // prefix rule and the same exceptions as the constructor above.
-            var temp = variableInfo.GetVariableName(0x10);
-            this.fileName = temp.Substring(0, temp.LastIndexOf(variableInfo.VariableName) - 1);
+            // The file name is taken from the full name, with the same prefix rule and the same
+            // exceptions as the constructor above.
+            string fullName = variableInfo.GetVariableName((int)VaVariableNameConstants.vaFullName);
+            this.fileName = fullName.Substring(0, fullName.LastIndexOf(variableInfo.VariableName) - 1);
         }
 
         /// <summary>

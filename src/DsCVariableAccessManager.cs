@@ -88,7 +88,6 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         /// <param name="signal">The signal that provides the value store.</param>
         private void InitializeVariableAccessor(DsCVariableAccessor variableAccessor, ISignal signal)
         {
-            var variableInfo = variableAccessor.VariableInfo;
             ValueStoreKernelLib3.ValueStoreClass valueStore = null;
 
             if (this.measurementManager != null)
