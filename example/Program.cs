@@ -39,9 +39,9 @@ namespace torneTec.ModelDesk.Host
             manager.SetMessageWrapper(new MessageWrapper(Console.Out));
             manager.Advise();
 
-            Console.WriteLine("== 4. Describe a signal as a variable");
+            Console.WriteLine("== Describe a signal as a variable");
             IVaVariableInfo speedInfo = manager.GetVariableInfo(speed);
-            IVaVariableInfo speedInfoByKey = manager.GetVariableInfo((object)new KeyValuePair<Guid, string>(online.ID, "Plant.Vehicle.Speed"));
+            IVaVariableInfo speedInfoByKey = manager.GetVariableInfo(new KeyValuePair<Guid, string>(online.ID, "Plant.Vehicle.Speed"));
             Console.WriteLine("unique name {0}, variable name {1}, path {2}, unit {3}, bits {4}, description {5}, sampling period {6}",
                 speedInfo.UniqueName, speedInfo.VariableName, speedInfo.VariablePath, speedInfo.ConvertedInfo.Unit,
                 speedInfo.NumberOfBits, speedInfo.VariableDescription, speedInfo.SamplingPeriod);
@@ -50,7 +50,7 @@ namespace torneTec.ModelDesk.Host
                 speedInfo.GetVariableName((int)VaVariableNameConstants.vaParent),
                 speedInfo.GetVariableName((int)VaVariableNameConstants.vaRelative), speedInfo.IsSameVariable(speedInfoByKey));
 
-            Console.WriteLine("== 1. Open a signal for plotting");
+            Console.WriteLine("== Open a signal for plotting");
             IVaVariableAccessor speedAccessor = manager.GetVariableAccessor(speedInfo, VaVariableAccessType.VA_VARIABLE_ACCESS_RECORDING);
             manager.GetVariableAccessor(manager.GetVariableInfo(torque), VaVariableAccessType.VA_VARIABLE_ACCESS_RECORDING);
             Console.WriteLine("enabled {0}, samples {1}, converted value is the same store: {2}", speedAccessor.Enabled,
@@ -61,18 +61,18 @@ namespace torneTec.ModelDesk.Host
                 manager.VariableAccessors.Count, manager.VariableAccessors.Item("Plant.Vehicle.Speed") == speedAccessor,
                 string.Join(", ", online.MeasuredSignals.Select(signal => signal.FullPath)));
 
-            Console.WriteLine("== 2. Open a recorded signal of an MDF file");
+            Console.WriteLine("== Open a recorded signal of an MDF file");
             IVaVariableAccessor recordedAccessor = manager.GetVariableAccessor(manager.GetVariableInfo(recordedSpeed),
                 VaVariableAccessType.VA_VARIABLE_ACCESS_RECORDING);
             Console.WriteLine("{0} with {1} named {2}, file name {3}", recordedAccessor.GetType().Name,
                 recordedAccessor.VariableInfo.GetType().Name, recordedAccessor.VariableInfo.VariableName,
                 ((IVaRecordedVariableInfo)recordedAccessor.VariableInfo).FileName);
 
-            Console.WriteLine("== 3. A signal that no measurement has");
+            Console.WriteLine("== A signal that no measurement has");
             IVaVariableInfo nowhereInfo = new DsCVariableInfo("Plant", "Plant.Nowhere", "-", 8, "No signal", "Nowhere", 0.01);
             Console.WriteLine("enabled {0}", manager.GetVariableAccessor(nowhereInfo, VaVariableAccessType.VA_VARIABLE_ACCESS_RECORDING).Enabled);
 
-            Console.WriteLine("== 5. Paste variables");
+            Console.WriteLine("== Paste variables");
             DataObject clipboard = new DataObject();
             clipboard.SetData(ClipboardDataFormats.VariableDescription, new List<KeyValuePair<Guid, string>>
             {
@@ -84,7 +84,7 @@ namespace torneTec.ModelDesk.Host
                 pasted.VariableInfos.Item(0).UniqueName, pasted.VariableInfos.Item(1).UniqueName,
                 manager.GetVariableDataObject(new DataObject()).VariableInfos.Count, manager.GetVariableDataObject(null) == null);
 
-            Console.WriteLine("== 6. Create and persist variable infos");
+            Console.WriteLine("== Create and persist variable infos");
             IVaVariableInfos infos = (IVaVariableInfos)manager.CreateInstance(typeof(IVaVariableInfos).GUID);
             infos.Add(speedInfo);
             Console.WriteLine("{0}, {1} item, found by name at {2}, other IID gives null: {3}",
@@ -99,26 +99,26 @@ namespace torneTec.ModelDesk.Host
                 loaded.UniqueName, loaded.VariableName, loaded.VariableDescription, loaded.ConvertedInfo.Unit,
                 loaded.SamplingPeriod, loaded.VariablePath);
 
-            Console.WriteLine("== 7. Measurement events reach the plots");
+            Console.WriteLine("== Measurement events reach the plots");
             ((IVaVariableAccessorEvents)speedAccessor).OnValueChanged += page => Console.WriteLine("speed accessor: OnValueChanged({0})", page);
             manager.OnDataTransmissionComplete += () => Console.WriteLine("manager: OnDataTransmissionComplete");
             measurementManager.OnValueChange();
             measurementManager.OnDataTransmissonComplete();
 
-            Console.WriteLine("== 8. Shift recorded data along the x axis");
+            Console.WriteLine("== Shift recorded data along the x axis");
             ValueStoreClass recordedStore = (ValueStoreClass)recordedAccessor.VariableSourceValue.CurrentValue;
             ((IVaRecordedVariableAccessor)recordedAccessor).XAxisOffset = 2.0;
             Console.WriteLine("offset 2.0: timestamps {0}", Samples((ValueStoreClass)recordedStore.TimeAxis));
             ((IVaRecordedVariableAccessor)recordedAccessor).XAxisOffset = 0.5;
             Console.WriteLine("offset 0.5: timestamps {0}", Samples((ValueStoreClass)recordedStore.TimeAxis));
 
-            Console.WriteLine("== 9. Signal removed");
+            Console.WriteLine("== Signal removed");
             measurementManager.RemoveSignal(online, torque);
             Console.WriteLine("accessors: {0}, torque accessor still there: {1}", manager.VariableAccessors.Count,
                 manager.VariableAccessors.Item("Plant.Engine.Torque") != null);
             manager.Unadvise();
 
-            Console.WriteLine("== 10. Options and fixed answers");
+            Console.WriteLine("== Options and fixed answers");
             manager.Options.DelayedModeActive = true;
             Console.WriteLine("delayed mode {0}, display identifier {1}, clip format supported {2}, recorded data items {3}, clip format {4}, valid {5}",
                 manager.Options.DelayedModeActive, manager.Options.UseDisplayIdentifier, manager.SupportsClipFormat(pasted.ClipFormat),

@@ -19,7 +19,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
         [Fact]
         public void OpenSignalForPlotting()
         {
-            Host host = new Host("Job1");
+            Host host = new Host("Plot");
             int accessorCount = host.Manager.VariableAccessors.Count;
             IVaVariableInfo speedInfo = host.Manager.GetVariableInfo(host.Speed);
 
@@ -31,23 +31,23 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
             Assert.Same(accessor.VariableSourceValue.CurrentValue, accessor.VariableConvertedValue.CurrentValue);
             Assert.Equal(new object[] { 0.0, 10.0, 20.0 }, ((ValueStoreClass)accessor.VariableSourceValue.CurrentValue).Value);
             Assert.Contains(host.Speed, host.Online.MeasuredSignals);
-            Assert.Contains("|- Signal full path: Job1.Vehicle.Speed", host.Log.ToString());
+            Assert.Contains("|- Signal full path: Plot.Vehicle.Speed", host.Log.ToString());
             Assert.Same(accessor, host.Open(speedInfo));
             Assert.Equal(accessorCount + 2, host.Manager.VariableAccessors.Count);
-            Assert.Same(accessor, host.Manager.VariableAccessors.Item("Job1.Vehicle.Speed"));
+            Assert.Same(accessor, host.Manager.VariableAccessors.Item("Plot.Vehicle.Speed"));
         }
 
         [Fact]
         public void OpenRecordedSignalOfMdfFile()
         {
-            Host host = new Host("Job2");
+            Host host = new Host("Recording");
 
             IVaVariableAccessor accessor = host.Open(host.RecordedSpeed);
 
             Assert.IsType<DsCRecordedVariableAccessor>(accessor);
             DsCRecordedVariableInfo variableInfo = Assert.IsType<DsCRecordedVariableInfo>(accessor.VariableInfo);
             Assert.Equal("Run (2)/Speed", variableInfo.VariableName);
-            Assert.Equal("Job2.mf4", variableInfo.FileName);
+            Assert.Equal("Recording.mf4", variableInfo.FileName);
 
             // A recording named after the signal.
             Host speedHost = new Host("Speed");
@@ -57,34 +57,34 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
         [Fact]
         public void SignalThatNoMeasurementHas()
         {
-            Host host = new Host("Job3");
+            Host host = new Host("Missing");
             MessageWrapper messageWrapper = new MessageWrapper(host.Log);
             host.Manager.SetMessageWrapper(messageWrapper);
 
-            IVaVariableAccessor accessor = host.Open(new DsCVariableInfo("Job3", "Job3.Nowhere", "-", 8, "", "Nowhere", 0.01));
+            IVaVariableAccessor accessor = host.Open(new DsCVariableInfo("Missing", "Missing.Nowhere", "-", 8, "", "Nowhere", 0.01));
 
             Assert.False(accessor.Enabled);
             IDS_SIGNAL_NOT_FOUND message = Assert.IsType<IDS_SIGNAL_NOT_FOUND>(Assert.Single(messageWrapper.Messages));
-            Assert.Contains("Job3.Nowhere", message.Text);
+            Assert.Contains("Missing.Nowhere", message.Text);
         }
 
         [Fact]
         public void DescribeSignalAsVariable()
         {
-            Host host = new Host("Job4");
+            Host host = new Host("Describe");
 
             IVaVariableInfo variableInfo = host.Manager.GetVariableInfo(host.Speed);
             IVaVariableInfo variableInfoByKey = host.Manager.GetVariableInfo(
-                (object)new KeyValuePair<Guid, string>(host.Online.ID, "Job4.Vehicle.Speed"));
+                new KeyValuePair<Guid, string>(host.Online.ID, "Describe.Vehicle.Speed"));
 
-            Assert.Equal("Job4.Vehicle.Speed", variableInfo.UniqueName);
-            Assert.Equal("Online (1)/Job4.Vehicle.Speed", variableInfo.VariableName);
-            Assert.Equal("Job4", variableInfo.VariablePath);
+            Assert.Equal("Describe.Vehicle.Speed", variableInfo.UniqueName);
+            Assert.Equal("Online (1)/Describe.Vehicle.Speed", variableInfo.VariableName);
+            Assert.Equal("Describe", variableInfo.VariablePath);
             Assert.Equal("km/h", variableInfo.ConvertedInfo.Unit);
             Assert.Equal(64, variableInfo.NumberOfBits);
             Assert.Equal("Vehicle speed", variableInfo.VariableDescription);
             Assert.Equal(0.01, variableInfo.SamplingPeriod);
-            Assert.Equal("Job4.Vehicle.Speed", variableInfo.GetVariableName((int)VaVariableNameConstants.vaFullName));
+            Assert.Equal("Describe.Vehicle.Speed", variableInfo.GetVariableName((int)VaVariableNameConstants.vaFullName));
             Assert.Equal("Vehicle", variableInfo.GetVariableName((int)VaVariableNameConstants.vaParent));
             Assert.Equal("Speed", variableInfo.GetVariableName((int)VaVariableNameConstants.vaRelative));
             Assert.True(variableInfo.IsSameVariable(variableInfoByKey));
@@ -94,28 +94,28 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
         [Fact]
         public void PasteVariables()
         {
-            Host host = new Host("Job5");
+            Host host = new Host("Clipboard");
             DataObject dataObject = new DataObject();
             dataObject.SetData(ClipboardDataFormats.VariableDescription, new List<KeyValuePair<Guid, string>>
             {
-                new KeyValuePair<Guid, string>(host.Online.ID, "Job5.Vehicle.Speed"),
-                new KeyValuePair<Guid, string>(host.Online.ID, "Job5.Engine.Torque"),
-                new KeyValuePair<Guid, string>(host.Online.ID, "Job5.Removed"),
-                new KeyValuePair<Guid, string>(Guid.NewGuid(), "Job5.Vehicle.Speed")
+                new KeyValuePair<Guid, string>(host.Online.ID, "Clipboard.Vehicle.Speed"),
+                new KeyValuePair<Guid, string>(host.Online.ID, "Clipboard.Engine.Torque"),
+                new KeyValuePair<Guid, string>(host.Online.ID, "Clipboard.Removed"),
+                new KeyValuePair<Guid, string>(Guid.NewGuid(), "Clipboard.Vehicle.Speed")
             });
 
             IVaVariableDataObject variableDataObject = host.Manager.GetVariableDataObject(dataObject);
 
             Assert.True(variableDataObject.Valid);
             Assert.Equal(2, variableDataObject.VariableInfos.Count);
-            Assert.Equal("Job5.Vehicle.Speed", variableDataObject.VariableInfos.Item(0).UniqueName);
-            Assert.Equal("Job5.Engine.Torque", variableDataObject.VariableInfos.Item(1).UniqueName);
+            Assert.Equal("Clipboard.Vehicle.Speed", variableDataObject.VariableInfos.Item(0).UniqueName);
+            Assert.Equal("Clipboard.Engine.Torque", variableDataObject.VariableInfos.Item(1).UniqueName);
         }
 
         [Fact]
         public void CreateAndPersistVariableInfos()
         {
-            Host host = new Host("Job6");
+            Host host = new Host("Persist");
             IVaVariableInfo saved = host.Manager.GetVariableInfo(host.Speed);
             PersistStream stream = new PersistStream();
 
@@ -141,7 +141,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
         [Fact]
         public void MeasurementEventsReachPlots()
         {
-            Host host = new Host("Job7");
+            Host host = new Host("Events");
             IVaVariableAccessor accessor = host.Open(host.Speed);
             List<VaPageIDConstants> pages = new List<VaPageIDConstants>();
             int completed = 0;
@@ -160,7 +160,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
         [Fact]
         public void ShiftRecordedDataAlongXAxis()
         {
-            Host host = new Host("Job8");
+            Host host = new Host("Shift");
             IVaVariableAccessor accessor = host.Open(host.RecordedSpeed);
             ValueStoreClass timeAxis = (ValueStoreClass)((ValueStoreClass)accessor.VariableSourceValue.CurrentValue).TimeAxis;
             int changes = 0;
@@ -185,7 +185,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
         [Fact]
         public void SignalRemoved()
         {
-            Host host = new Host("Job9");
+            Host host = new Host("Removal");
             IVaVariableAccessor accessor = host.Open(host.Torque);
             int accessorCount = host.Manager.VariableAccessors.Count;
 
@@ -194,7 +194,7 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess.Tests
             host.Manager.Unadvise();
 
             Assert.Equal(accessorCount, host.Manager.VariableAccessors.Count);
-            Assert.Same(accessor, host.Manager.VariableAccessors.Item("Job9.Engine.Torque"));
+            Assert.Same(accessor, host.Manager.VariableAccessors.Item("Removal.Engine.Torque"));
         }
     }
 }
