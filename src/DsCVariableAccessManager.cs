@@ -326,13 +326,11 @@ namespace torneTec.ModelDesk.PlotManager.DSVarAccess
         {
             DsCVariableAccessor variableAccessor = null;
 
-            IVaVariableInfo repairedVariableInfo = (this.measurementManager != null) ?
-                this.measurementManager.RepairVariableInfo(variableInfo) : null;
-
             this.messageWrapper.LogfileWriteLine("DsCVariableAccessManager:GetVariableAccessor");
 
             if (this.measurementManager != null)
             {
+                IVaVariableInfo repairedVariableInfo = this.measurementManager.RepairVariableInfo(variableInfo);
                 ISignal signal = this.GetSignal(repairedVariableInfo);
                 if (signal != null)
                 {
